@@ -1,0 +1,7 @@
+/// <summary>
+/// Choices in the rating pop-up.
+/// </summary>
+public enum PopUpButton{
+	LATER,
+	RATE
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Draggable items.
+/// </summary>
+public enum TypeDrag{
+	TOILET_PLUNGER,
+	STOMACH
+}
