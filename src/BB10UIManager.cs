@@ -144,6 +144,7 @@ public class BB10UIManager:MonoBehaviour {
 			panel.GetComponent<GUIElementsManager>().Load(Platform.BB, Model.Z10);
 			AssignPanelElements();
 
+			panel.SetActive(true);
 			isReallyZ10 = false;
 			SetZ10HUD(isReallyZ10);
 			isQ10 = false;
@@ -243,8 +244,8 @@ public class BB10UIManager:MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Q10 layout sets the same rects as the Z10 path but neither messages the camera nor changes
-	/// its field of view.
+	/// Q10 layout sets the same rects as the Z10 path, with the Q10 camera controller and field of
+	/// view.
 	/// </summary>
 	void SetQ10HUD() {
 		hud.timeRect = new Rect(Screen.width * 0.40f, Screen.height * 0.10f, Screen.width * 0.2f, Screen.height * 0.1f);
@@ -262,6 +263,9 @@ public class BB10UIManager:MonoBehaviour {
 		leftZone.touchZone = leftZone.defaultRect;
 		rightZone.touchZone = rightZone.defaultRect;
 		jumpZone.touchZone = jumpZone.defaultRect;
+
+		activeCamera.SendMessage("SetQ10");
+		activeCamera.fieldOfView = fieldOfViewQ10;
 	}
 	
 	/// <summary>

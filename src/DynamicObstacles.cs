@@ -127,6 +127,8 @@ public class DynamicObstacles : MonoBehaviour {
 	#region Auxiliar method
 	private void drawGizmosInEditor()
 	{
+		drawAxis(this.transform.position + (Vector3.right * distanceBetweenGenerators * 0.5f) + (Vector3.up * heightGenerators));
+		drawAxis(this.transform.position - (Vector3.right * distanceBetweenGenerators * 0.5f) + (Vector3.up * heightGenerators));
 	}
 
 	private void drawAxis(Vector3 point)
@@ -197,9 +199,8 @@ public class DynamicObstacles : MonoBehaviour {
 		for (int i = 0; i < decals.Length; i++) 
 		{
 			float decalSize = Random.Range(minDecalsSize , maxDecalsSize);
-			// Rects are placed in real screen pixels while OnGUI draws them in the scaled virtual
-			// space.
-			decals [i] = new Rect (Random.Range(0.0f , Screen.width - decalSize) , Random.Range(0.0f , Screen.height - decalSize) , decalSize , decalSize);
+			// Rects are placed in the virtual screenSize space that OnGUI scales to the screen.
+			decals [i] = new Rect (Random.Range(0.0f , screenSize.x - decalSize) , Random.Range(0.0f , screenSize.y - decalSize) , decalSize , decalSize);
 
 			decalTex[i] = decalsInCamera[Random.Range(0 , decalsInCamera.Length)];
 		}

@@ -22,7 +22,7 @@ public class FoodGenerator : MonoBehaviour {
 
 	void Start()
 	{
-		instanteArea = instanteAreaZ10;
+		instanteArea = BB10UIManager.isQ10 ? instanteAreaQ10 : instanteAreaZ10;
 		ended = false;
 	}
 	

@@ -52,6 +52,8 @@ public class GUIElementsManager : MonoBehaviour
 
 	public void Save()
 	{
+		CreateConfigurationFile();
+		System.IO.File.WriteAllText(Application.dataPath + "/Resources/" + (isHUD ? "HUD" : string.Empty) + currentPlatform + currentModel + ".txt", configurationContent);
 	}
 
 	/// <summary>

@@ -48,12 +48,12 @@ public class GestureEvent : MonoBehaviour {
 					case GestureOption.TOUCH_AREAS:
 						GUI.color = Color.red;
 						// GUI rects use a top-left origin while touch.position is bottom-left, so
-						// the marker's y is not flipped.
-						GUI.Button(new Rect(touch.position.x,touch.position.y, 100,50), "Touch");
+						// the marker's y is flipped.
+						GUI.Button(new Rect(touch.position.x,Screen.height - touch.position.y, 100,50), "Touch");
 						break;
 					case GestureOption.VERTICAL_SWIPE:
 						GUI.color = Color.blue;
-						GUI.Button(new Rect(touch.position.x,touch.position.y, 100,100), "Swipe");
+						GUI.Button(new Rect(touch.position.x,Screen.height - touch.position.y, 100,100), "Swipe");
 						break;
 					}
 					// Releasing the latched finger frees this instance to latch the next touch

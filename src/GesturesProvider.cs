@@ -17,7 +17,7 @@ public class GesturesProvider : MonoBehaviour {
 	
 	void Start(){
 		//check where the zone should be created
-		if(option == GestureOption.TOUCH){
+		if(option == GestureOption.TOUCH_AREAS){
 			actionArea = new Rect (0, Screen.height * 0.5f, Screen.width, Screen.height * 0.5f);
 
 		}else{
@@ -47,14 +47,14 @@ public class GesturesProvider : MonoBehaviour {
 					case TouchPhase.Stationary: //this option will check the touch area option
 						endTime = Time.time;
 						endPosition = firstFinger.position;
-						if(option == GestureOption.TOUCH){
+						if(option == GestureOption.TOUCH_AREAS){
 							CalculateTouchArea();
 						}
 						break;
 					case TouchPhase.Ended:  //calculateTouchArea to calculate the final position that it took
 						endPosition = firstFinger.position;
 						endTime = Time.time;
-						if(option == GestureOption.TOUCH){
+						if(option == GestureOption.TOUCH_AREAS){
 							CalculateTouchArea();
 						}else if(option == GestureOption.JUMP_AREA){ //calculatejump
 							CalculateJumpTap();

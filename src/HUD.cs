@@ -618,6 +618,22 @@ public class HUD : MonoBehaviour
 			
 		}
 		
+		if (shake_intensityClock > 0)
+		{
+			clock.transform.localPosition = originPosClock + UnityEngine.Random.insideUnitSphere * shake_intensityClock;
+			clock.transform.localRotation = new Quaternion(
+				originRotationClock.x + UnityEngine.Random.Range (-shake_intensityClock, shake_intensityClock) * 0.2f,
+				originRotationClock.y + UnityEngine.Random.Range (-shake_intensityClock, shake_intensityClock) * 0.2f,
+				originRotationClock.z + UnityEngine.Random.Range (-shake_intensityClock, shake_intensityClock) * 0.2f,
+				originRotationClock.w + UnityEngine.Random.Range (-shake_intensityClock, shake_intensityClock) * 0.2f);
+			arrow.transform.localPosition = originPosArrow + UnityEngine.Random.insideUnitSphere * shake_intensityClock;
+			arrow.transform.localRotation = new Quaternion(
+				originRotationArrow.x + UnityEngine.Random.Range (-shake_intensityClock, shake_intensityClock) * 0.2f,
+				originRotationArrow.y + UnityEngine.Random.Range (-shake_intensityClock, shake_intensityClock) * 0.2f,
+				originRotationArrow.z + UnityEngine.Random.Range (-shake_intensityClock, shake_intensityClock) * 0.2f,
+				originRotationArrow.w + UnityEngine.Random.Range (-shake_intensityClock, shake_intensityClock) * 0.2f);
+			shake_intensityClock -= shake_decayClock;
+		}
 		if (shake_intensityScale > 0)
 		{
 			
@@ -1284,8 +1300,8 @@ public class HUD : MonoBehaviour
 					
 				// DynamicProp objects get NewPosition for the next level; objects without the
 				// receiver are skipped.
-				GameObject[] gos = GameObject.FindGameObjectsWithTag("DynamicProp") ;
-				foreach(GameObject go in gos)
+				GameObject[] props = GameObject.FindGameObjectsWithTag("DynamicProp") ;
+				foreach(GameObject go in props)
 				{
 					go.SendMessage("NewPosition",SendMessageOptions.DontRequireReceiver);
 				}
@@ -1905,9 +1921,6 @@ public class HUD : MonoBehaviour
 	}
 
 	
-	/// <summary>
-	/// Only the intensity is set here. Update has no clock branch, so this value is not read there.
-	/// </summary>
 	private void shakeClock() 
 	{
 		originPosArrow = arrow.transform.localPosition;
@@ -1917,8 +1930,7 @@ public class HUD : MonoBehaviour
 		originRotationArrow = arrow.transform.localRotation;
 		
 		shake_intensityClock = shakeIntensityClock;
-		// This assigns the field to itself, so shakeDecayClock is not copied.
-		shake_decayClock = shake_decayClock;
+		shake_decayClock = shakeDecayClock;
 	}
 	
 	private void shakeScale() 

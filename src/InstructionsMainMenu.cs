@@ -50,9 +50,7 @@ public class InstructionsMainMenu : MonoBehaviour {
 
         started = false;
         
-        // The last texture is left out: every loop below runs to Length - 1, so that slot is
-        // hidden at setup and never shown.
-        instructionsLength = instructionTextures.Length - 1;
+        instructionsLength = instructionTextures.Length;
         
         //By default fixed to Z10
         if(BB10MenuManager.isQ10) {

@@ -329,6 +329,8 @@ public class MainMenu : MonoBehaviour
         // Hides the cinematic so that a return to the main menu does not show it over the title.
         cinematicBG.gameObject.SetActive(false);
         cinematic1.gameObject.SetActive(false);
+        cinematic1_2.gameObject.SetActive(false);
+        cinematic1_3.gameObject.SetActive(false);
         cinematic2.gameObject.SetActive(false);
         cinematic2_1.gameObject.SetActive(false);
         cinematic3.gameObject.SetActive(false);

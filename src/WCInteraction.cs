@@ -175,10 +175,10 @@ public class WCInteraction : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ends the out-of-order state at once; WaitToActiveWC still runs and later hides the bar
-	/// again.
+	/// Ends the out-of-order state at once, and the WaitToActiveWC that would have ended it.
 	/// </summary>
 	public void UsePluger(){
+		StopCoroutine("WaitToActiveWC");
 		progress.fillAmount = 0;
 		progress.gameObject.SetActive(false);
 		progressBG.gameObject.SetActive(false);

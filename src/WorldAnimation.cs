@@ -93,9 +93,7 @@ public class WorldAnimation : MonoBehaviour {
 			transform.localEulerAngles = Vector3.up * Mathf.Lerp(180,0,(Time.time-startTimeSelected)/speedRotation);
 			transform.localScale = new Vector3( Mathf.Clamp(transform.localScale.x, 0, selectedScale.x),Mathf.Clamp(transform.localScale.y,0, selectedScale.y),Mathf.Clamp(transform.localScale.z,0, selectedScale.z));
 
-			// The narrow 90 to 95 window depends on the frame rate; a fast rotation could step
-			// over it.
-			if(transform.localEulerAngles.y >=90 && transform.localEulerAngles.y <= 95){
+			if(transform.localEulerAngles.y >=80 && transform.localEulerAngles.y <= 100){
 				worldAloneSprite.mainTexture = worldTexture;
 				going = false;
 				side = 1;
