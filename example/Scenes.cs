@@ -331,7 +331,7 @@ public static class Scenes
 		Add<FoodRecycler>(recycler);
 
 		GameObject obstacle = Make("Tomato", null, "Obstacle");
-		Add<SphereCollider>(obstacle); Add<Renderer>(obstacle, r => r.material.color = Color.red); Add<ParticleSystem>(obstacle);
+		Add<Rigidbody>(obstacle); Add<SphereCollider>(obstacle); Add<Renderer>(obstacle, r => r.material.color = Color.red); Add<ParticleSystem>(obstacle);
 		Add<DynamicObstacle>(obstacle);
 		EngineHost.MakePrefab(obstacle);
 		GameObject obstacles = Make("Obstacle", null, "Obstacle");
