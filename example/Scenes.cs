@@ -126,7 +126,7 @@ public static class Scenes
 		});
 
 		GameObject panel = Make("Panel", menuObject.transform);
-		Add<GUIElementsManager>(panel, g => { g.platformToLoad = Platform.ANDROID; g.modelToLoad = Model.AR16_9; });
+		Add<GUIElementsManager>(panel, g => { g.currentPlatform = g.platformToLoad = Platform.ANDROID; g.currentModel = g.modelToLoad = Model.AR16_9; });
 		panel.SetActive(false);
 		BB10MenuManager manager = Add<BB10MenuManager>(menuObject, b =>
 		{
@@ -198,7 +198,12 @@ public static class Scenes
 		Add<Animator>(cameraObject);
 		GameObject zoom = Make("LatrineZoomCamera");
 		zoom.transform.position = new Vector3(6, 2, -4);
-		Add<GameCamera>(cameraObject, g => g.zoomLatrineCamera = Add<Camera>(zoom));
+		Add<GameCamera>(cameraObject, g =>
+		{
+			g.zoomLatrineCamera = Add<Camera>(zoom);
+			g.offsetForwardCochi = 0;
+			g.maximumDistanceBetweenCochiAndCamera = 4;
+		});
 		Add<CameraAnimator>(cameraObject, c =>
 		{
 			c.controllerZ10 = new RuntimeAnimatorController { name = "CameraZ10" };
@@ -226,7 +231,7 @@ public static class Scenes
 		});
 		TouchZone[] zones = new[] { TouchType.LEFT, TouchType.RIGHT, TouchType.JUMP }.Select(t => Add<TouchZone>(hudObject, z => z.type = t)).ToArray();
 		GameObject panel = Make("Panel", hudObject.transform);
-		Add<GUIElementsManager>(panel, g => { g.isHUD = true; g.platformToLoad = Platform.BB; g.modelToLoad = Model.Z10; });
+		Add<GUIElementsManager>(panel, g => { g.isHUD = true; g.currentPlatform = g.platformToLoad = Platform.BB; g.currentModel = g.modelToLoad = Model.Z10; });
 		panel.SetActive(false);
 		BB10UIManager ui = Add<BB10UIManager>(hudObject, b =>
 		{
