@@ -153,6 +153,7 @@ public static class Program
 		}
 		Console.WriteLine("GUI:");
 		foreach (GUI.Drawn d in EngineHost.Drawn) Console.WriteLine("  " + d.ToString().Replace("\n", "\\n"));
+		if (EngineHost.Lines.Count > 0) Console.WriteLine("lines: " + string.Join(", ", EngineHost.Lines.Select(l => l.Key + "-" + l.Value)));
 	}
 
 	static void ShowObject(GameObject go)

@@ -4,19 +4,11 @@
 // old out-of-service timer, the generator axes, decals in the virtual screen). Then the rules behind
 // them: stomach points, Cochi's refused moves and jumps, the latrine's refusals.
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class PlayJobTests : GameTest
 {
-	public PlayJobTests()
-	{
-		// The same random rolls (food places, plunger, obstacles, decals) on every run.
-		FieldInfo source = typeof(UnityEngine.Random).GetField("source", BindingFlags.NonPublic | BindingFlags.Static);
-		if (source != null) source.SetValue(null, new System.Random(1));
-	}
-
 	/// <summary>Runs frames until the game has spawned a whole clone of the prefab, and returns it.</summary>
 	static GameObject Spawned(string prefab)
 	{

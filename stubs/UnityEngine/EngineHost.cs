@@ -31,9 +31,11 @@ namespace UnityEngine
 		/// <summary>Objects the host has made prefabs: kept out of the scene until Instantiate copies them in.</summary>
 		static readonly List<GameObject> prefabs = new List<GameObject>();
 
-		/// <summary>Starts a new, empty world: no objects, time 0, no input; registered scenes stay.</summary>
+		/// <summary>Starts a new, empty world: no objects, time 0, no input, the same random rolls each
+		/// time; registered scenes stay.</summary>
 		public static void Reset()
 		{
+			Random.source = new System.Random(1);
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear(); prefabs.Clear();
 			Log.Clear(); Errors.Clear();
 			pendingLevel = -1; pendingLoad = null; QuitRequested = false; building = false;
@@ -88,7 +90,7 @@ namespace UnityEngine
 			Debug.lines.Clear();
 			foreach (MonoBehaviour b in behaviours.ToArray())
 			{
-				if (Live(b) && b.awoken && !b.started && !b.gameObject.pendingDestroy)
+				if (Live(b) && b.awoken && !b.started && !b.pendingDestroy && !b.gameObject.pendingDestroy)
 				{
 					b.started = true;
 					Call(b, "Start", null, false);
