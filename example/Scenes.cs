@@ -279,7 +279,7 @@ public static class Scenes
 
 		GameObject wc = Make("WC", null, "WC");
 		wc.transform.position = new Vector3(7, 0, 2);
-		Add<BoxCollider>(wc, c => c.isTrigger = true);
+		Add<BoxCollider>(wc);
 		Add<Animator>(wc);
 		Add<AudioSource>(wc);
 		ParticleSystem flies = Add<ParticleSystem>(Make("Flies", wc.transform));

@@ -20,9 +20,8 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 	}
-	public class SphereCollider : Collider { public float radius = 0.5f; }
+	public class SphereCollider : Collider { }
 	public class BoxCollider : Collider { }
 
 	public class Collision
@@ -109,7 +108,6 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
 		public void SetFloat(string name, float value) { floats[name] = value; }
-		public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0; }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
 		/// <summary>A stable, non-zero hash of the state name.</summary>
 		public static int StringToHash(string name)

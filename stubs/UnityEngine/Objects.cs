@@ -229,7 +229,6 @@ namespace UnityEngine
 		public bool CompareTag(string t) { return owner.tag == t; }
 
 		public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponentInChildren<T>() where T : class { return owner.GetComponentInChildren<T>(); }
 
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }

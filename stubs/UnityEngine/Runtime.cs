@@ -65,7 +65,7 @@ namespace UnityEngine
 		public static int height { get; internal set; } = 720;
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer, BB10Player, WP8Player }
+	public enum RuntimePlatform { LinuxPlayer }
 
 	public sealed class AsyncOperation
 	{
@@ -213,8 +213,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }

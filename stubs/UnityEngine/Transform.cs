@@ -58,11 +58,7 @@ namespace UnityEngine
 			get { return localRotation.eulerAngles; }
 			set { localRotation = Quaternion.Euler(value); }
 		}
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
