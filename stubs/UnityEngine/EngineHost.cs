@@ -253,40 +253,30 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return co;
 			}
-			co.stack.Push(routine);
+			co.routine = routine;
 			coroutines.Add(co);
 			Step(co);
 			return co;
 		}
 
-		/// <summary>Runs a coroutine up to its next yield and notes when it may go on.</summary>
+		/// <summary>Runs a coroutine up to its next yield and notes when it may go on: the next frame, or
+		/// once the seconds of a WaitForSeconds have passed.</summary>
 		static void Step(Coroutine co)
 		{
-			while (!co.done)
+			try { co.done |= !co.routine.MoveNext(); }
+			catch (Exception e)
 			{
-				IEnumerator top = co.stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception e)
-				{
-					Debug.LogError(e.GetType().Name + ": " + e.Message + " in coroutine of " + co.owner.GetType().Name + "\n" + e.StackTrace);
-					co.done = true;
-					break;
-				}
-				if (!more)
-				{
-					co.stack.Pop();
-					if (co.stack.Count == 0) co.done = true;
-					continue;
-				}
-				object y = top.Current;
-				co.resumeFrame = Time.frameCount + 1;
-				co.resumeAt = 0;
-				if (y is WaitForSeconds) co.resumeAt = Time.now + ((WaitForSeconds)y).seconds;
-				else if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
-				break;
+				Debug.LogError(e.GetType().Name + ": " + e.Message + " in coroutine of " + co.owner.GetType().Name + "\n" + e.StackTrace);
+				co.done = true;
 			}
-			if (co.done) coroutines.Remove(co);
+			if (co.done)
+			{
+				coroutines.Remove(co);
+				return;
+			}
+			var wait = co.routine.Current as WaitForSeconds;
+			co.resumeFrame = Time.frameCount + 1;
+			co.resumeAt = wait != null ? Time.now + wait.seconds : 0;
 		}
 
 		static void RunCoroutines()

@@ -253,7 +253,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal string methodName;
-		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal double resumeAt;
 		internal int resumeFrame;
 		internal bool done;
