@@ -148,7 +148,6 @@ namespace UnityEngine
 			drawn.Add(new Drawn { kind = kind, rect = r, text = text, texture = texture, color = color, matrix = matrix });
 		}
 
-		public static void Label(Rect position, string text) { Add("Label", position, text, null); }
 		public static void Label(Rect position, string text, GUIStyle style) { Add("Label", position, text, null); }
 		/// <summary>True when the host clicked the button of this text for this frame.</summary>
 		public static bool Button(Rect position, string text)
