@@ -300,14 +300,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>A contact a physics engine would report: OnCollisionEnter with the other object, or
-		/// OnTriggerEnter/OnTriggerStay with its collider.</summary>
+		/// OnTriggerEnter with its collider.</summary>
 		public static void Collide(GameObject target, GameObject other)
 		{
 			target.SendMessage("OnCollisionEnter", new Collision(other), SendMessageOptions.DontRequireReceiver);
 		}
-		public static void Trigger(GameObject target, GameObject other, bool stay = false)
+		public static void Trigger(GameObject target, GameObject other)
 		{
-			target.SendMessage(stay ? "OnTriggerStay" : "OnTriggerEnter", other.collider, SendMessageOptions.DontRequireReceiver);
+			target.SendMessage("OnTriggerEnter", other.collider, SendMessageOptions.DontRequireReceiver);
 		}
 
 		/// <summary>The active object of that name, or else any object in the scene of that name.</summary>
