@@ -439,9 +439,9 @@ public class HUD : MonoBehaviour
 					GameObject.FindGameObjectWithTag("BGM").SendMessage("HurryUp");
 				}
 				
-				// shakeClock is called again on every OnGUI call during the whole fifth second,
-				// each time restarting from the current transform.
-				if((int)playTime == 5)
+				// shakeClock starts the shake once, in the fifth second, from the clock's resting
+				// pose; Update runs it until time-out.
+				if((int)playTime == 5 && shake_intensityClock <= 0)
 				{
 					
 					shakeClock();
@@ -456,10 +456,12 @@ public class HUD : MonoBehaviour
 					GameObject.FindGameObjectWithTag("SFX").SendMessage("endLevel");
 					
 					shake_intensityClock = 0;
-					// The clock is put back at the pose saved in InitAllStart, so a shake that is
-					// cut short does not leave it displaced on the result screen.
+					// The clock is put back at the pose saved in InitAllStart, and its arrow at the
+					// pose shakeClock saved, so a shake that is cut short does not leave them
+					// displaced on the result screen or in the next play.
 					clock.transform.localPosition = initialClockPos;
 					clock.transform.localRotation = initialClockRot;
+					arrow.transform.localPosition = originPosArrow;
 					
 					transform.SendMessage("enableInput",false);
 					
@@ -1862,6 +1864,9 @@ public class HUD : MonoBehaviour
 				GameObject.FindGameObjectWithTag("PlayerProfile").SendMessage("Save");
 			}
 		}
+		
+		// Every level end counts towards the video ads' schedule.
+		GameObject.FindGameObjectWithTag("ApplifierImpact").SendMessage("LaunchVideoOnEndLevel");
 		
 		
 		

@@ -194,6 +194,7 @@ public class Instructions : MonoBehaviour {
             }else {
                 //end of instructions
                 ClearAll();
+                indexInstructions = 0;
 
                 //Instruction Tutor
                 if(Application.loadedLevel != 0){

@@ -65,8 +65,9 @@ public class WaterMarkLogo : MonoBehaviour
 	/// Show the logo with fadeIn
 	/// </summary>
 	public void ShowWaterMark(){
-		// Resets the timer so the fade starts now.
+		// Drops any fade-out and resets the timer so the fade in starts now.
 		show = true;
+		fadeOut = false;
 		timer = Time.time;
 	}
 

@@ -135,6 +135,7 @@ public class LevelJobTests : GameTest
 		HUD hud = Get<HUD>("HUD");
 		Transform clock = Obj("clock").transform, arrow = Obj("arrow").transform;
 		Vector3 layout = clock.localPosition, onClock = arrow.localPosition;
+		Quaternion rest = clock.localRotation;
 		WaitForSecondsLeft(11);
 		Assert.Equal(1, music.pitch);
 		WaitForSecondsLeft(8);
@@ -145,7 +146,15 @@ public class LevelJobTests : GameTest
 		Assert.True(Click("readyButton"));
 		Wait(3.2f);
 		WaitForSecondsLeft(5);
-		Wait(0.5f);
+		// It shakes about its resting pose: the clock tilts a little, it does not tumble.
+		float tilt = 0;
+		for (int i = 0; i < 60; i++, Frame())
+		{
+			Quaternion q = clock.localRotation;
+			double dot = Math.Abs(q.x * rest.x + q.y * rest.y + q.z * rest.z + q.w * rest.w) / Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+			tilt = Math.Max(tilt, (float)(2 * Math.Acos(Math.Min(1, dot)) * 180 / Math.PI));
+		}
+		Assert.InRange(tilt, 1, 30);
 		Assert.NotEqual(layout, clock.localPosition);
 		Assert.NotEqual(onClock, arrow.localPosition);
 		// The shake fades: in the second-last second, 90 frames or more after the last shakeClock,
@@ -158,6 +167,22 @@ public class LevelJobTests : GameTest
 		WaitUntil(() => Active("restartEndButton"));
 		Assert.Equal(1, music.pitch);
 		Assert.Equal(layout, clock.localPosition);
+		Assert.Equal(onClock, arrow.localPosition);
+	}
+
+	[Fact]
+	public void EveryLevelEndAsksForAVideoAdAndTheSecondPlaysOne()
+	{
+		SkipTips();
+		Func<int> asked = () => EngineHost.Log.Count(l => l.StartsWith("IMPACT: VIDEO Required!"));
+		ToGoals();
+		PlayToEnd(5);
+		Assert.Equal(1, asked());
+		Assert.False(Logged("Video ad 16030 shown"));
+		Assert.True(Click("continueButton"));
+		PlayToEnd(7);
+		Assert.Equal(2, asked());
+		Assert.True(Logged("Video ad 16030 shown"));
 	}
 
 	[Fact]
@@ -233,6 +258,10 @@ public class LevelJobTests : GameTest
 		Assert.False(Active("pageZ10_5") || Active("nextZ10"));
 		Assert.True(Active("readyButton"));
 		Assert.Contains("30\nsec", Labels());
+		// Once the tutorial has ended, the next one starts again at page 1.
+		Get<Instructions>("HUD").StartInstructions();
+		Assert.True(Active("pageZ10_1") && Active("nextZ10"));
+		Assert.Empty(EngineHost.Errors);
 	}
 
 	[Fact]

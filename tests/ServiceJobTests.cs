@@ -116,6 +116,19 @@ public class ServiceJobTests : GameTest
 		Near(new Rect(12.8f, 12.8f, 128, 128), Logo().rect);
 		Assert.Equal("logo2", Logo().texture.name);
 		Assert.Equal(1, Logo().color.a);
+
+		// Shown again in the middle of a fade-out, or after a second hide of a hidden logo: it fades in.
+		watermark.HideWaterMark();
+		Wait(0.2f);
+		watermark.ShowWaterMark();
+		Wait(1);
+		Assert.Equal(1, Logo().color.a);
+		watermark.HideWaterMark();
+		Wait(0.6f);
+		watermark.HideWaterMark();
+		watermark.ShowWaterMark();
+		Wait(1);
+		Assert.Equal(1, Logo().color.a);
 	}
 
 	[Fact]
