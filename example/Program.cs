@@ -1,6 +1,6 @@
-// The example that does Unity's part: it registers the scenes, loads the menu and runs the game at
-// 30 frames a second of game time, taking touches, clicks, keys and contacts as text commands, one a
-// line, from standard input until the input ends or the game quits.
+// The example that does Unity's part: it registers the scenes, loads the menu (or the scene --scene
+// names) and runs the game at 30 frames a second of game time, taking touches, clicks, keys and
+// contacts as text commands, one a line, from standard input until the input ends or the game quits.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -14,11 +14,22 @@ public static class Program
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		string screen = "1280x720";
-		for (int i = 0; i + 1 < args.Length; i++) if (args[i] == "--screen") screen = args[i + 1];
+		int scene = 0;
+		for (int i = 0; i + 1 < args.Length; i++)
+		{
+			if (args[i] == "--screen") screen = args[i + 1];
+			if (args[i] == "--scene") scene = int.Parse(args[i + 1]);
+			if (args[i] == "--controls") Scenes.controls = args[i + 1];
+		}
+		if (Scenes.controls != null && Scenes.controls != "halves" && Scenes.controls != "areas")
+		{
+			Console.Error.WriteLine("--controls takes halves or areas");
+			return 2;
+		}
 		string[] size = screen.Split('x');
 		EngineHost.SetScreen(int.Parse(size[0]), int.Parse(size[1]));
 		Scenes.Register();
-		EngineHost.LoadScene(0);
+		EngineHost.LoadScene(scene);
 		EngineHost.Frame();
 		string line;
 		while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
@@ -75,6 +86,11 @@ public static class Program
 				Touch(float.Parse(w[1]), float.Parse(w[2]), TouchPhase.Began);
 				Touch(float.Parse(w[1]), float.Parse(w[2]), TouchPhase.Ended);
 				break;
+			case "hold":
+				Touch(float.Parse(w[1]), float.Parse(w[2]), TouchPhase.Began);
+				for (int n = (int)Math.Round(float.Parse(w[3]) / EngineHost.FrameLength); n > 0; n--) Touch(float.Parse(w[1]), float.Parse(w[2]), TouchPhase.Stationary);
+				Touch(float.Parse(w[1]), float.Parse(w[2]), TouchPhase.Ended);
+				break;
 			case "swipe":
 				float x1 = float.Parse(w[1]), y1 = float.Parse(w[2]), x2 = float.Parse(w[3]), y2 = float.Parse(w[4]);
 				Touch(x1, y1, TouchPhase.Began);
@@ -102,7 +118,7 @@ public static class Program
 				if (w.Length > 1) ShowObject(Find(rest)); else Show();
 				break;
 			default:
-				Console.WriteLine("? commands: wait S | click NAME | touch X Y PHASE [FINGER] | tap X Y | swipe X1 Y1 X2 Y2 | key NAME [up] | hit NAME OTHER | enter NAME OTHER | send NAME METHOD [ARG] | show [NAME]");
+				Console.WriteLine("? commands: wait S | click NAME | touch X Y PHASE [FINGER] | tap X Y | hold X Y S | swipe X1 Y1 X2 Y2 | key NAME [up] | hit NAME OTHER | enter NAME OTHER | send NAME METHOD [ARG] | show [NAME]");
 				break;
 		}
 	}
@@ -134,6 +150,7 @@ public static class Program
 			return new Color(c[0], c[1], c[2], c.Length > 3 ? c[3] : 1);
 		}
 		if (type == typeof(string)) return text;
+		if (typeof(Texture).IsAssignableFrom(type)) return Scenes.Art(text);
 		return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 	}
 
@@ -152,7 +169,7 @@ public static class Program
 			}
 		}
 		Console.WriteLine("GUI:");
-		foreach (GUI.Drawn d in EngineHost.Drawn) Console.WriteLine("  " + d.ToString().Replace("\n", "\\n"));
+		foreach (GUI.Drawn d in EngineHost.Drawn) Console.WriteLine("  " + d.ToString().Replace("\n", "\\n") + " alpha=" + Format(d.color.a));
 		if (EngineHost.Lines.Count > 0) Console.WriteLine("lines: " + string.Join(", ", EngineHost.Lines.Select(l => l.Key + "-" + l.Value)));
 	}
 

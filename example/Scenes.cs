@@ -1,5 +1,6 @@
 // Builds the scenes as the Unity editor would hold them: scene 0 is the menu, scenes 1 to 4 the
-// worlds. Inspector values are the example's own; art and sound are blank named placeholders.
+// worlds, scene 5 the interstitial ad demo. Inspector values are the example's own; art and sound
+// are blank named placeholders.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,10 +9,15 @@ using UnityEngine;
 
 public static class Scenes
 {
+	/// <summary>The touch scheme the worlds get beside the touch zones: "halves" (GestureControl),
+	/// "areas" (GesturesProvider), or null for the touch zones alone.</summary>
+	public static string controls;
+
 	public static void Register()
 	{
 		EngineHost.RegisterScene(0, Menu);
 		for (int world = 1; world <= 4; world++) EngineHost.RegisterScene(world, World);
+		EngineHost.RegisterScene(5, () => Add<InterstitialAdDemo>(Make("InterstitialAdDemo")));
 	}
 
 	static GameObject Make(string name, Transform parent = null, string tag = null)
@@ -22,7 +28,7 @@ public static class Scenes
 		return go;
 	}
 
-	static Texture2D Art(string name, int width = 64, int height = 64) { return new Texture2D(width, height) { name = name }; }
+	internal static Texture2D Art(string name, int width = 64, int height = 64) { return new Texture2D(width, height) { name = name }; }
 	static AudioClip Sound(string name) { return new AudioClip { name = name }; }
 
 	static T Add<T>(GameObject go, Action<T> set = null) where T : Component
@@ -185,7 +191,33 @@ public static class Scenes
 		Add<ApplifierImpactMobile>(applifier, a => a.gameId = "16030");
 		Add<ApplifierLauncher>(applifier);
 		Add<AdBlackBerryLauncher>(Make("AdBlackBerryLauncher"));
-		Add<InterstitialAdDemo>(Make("InterstitialAdDemo"));
+		Tutorial(menuObject);
+	}
+
+	/// <summary>The instruction pages and their NEXT buttons, under a Tutorial child of the owner that
+	/// gets Instructions and the buttons' presses.</summary>
+	static void Tutorial(GameObject owner)
+	{
+		GameObject tutorial = Make("Tutorial", owner.transform);
+		Func<string, bool, UISprite> page = (name, animated) =>
+		{
+			GameObject go = Make(name, tutorial.transform);
+			if (animated) Add<Animation>(go);
+			return Add<UISprite>(go, s => s.spriteName = name);
+		};
+		Add<Instructions>(owner, i =>
+		{
+			i.instructionsZ10 = Enumerable.Range(1, 5).Select(n => page("pageZ10_" + n, false)).ToArray();
+			i.instructionsQ10 = Enumerable.Range(1, 5).Select(n => page("pageQ10_" + n, false)).ToArray();
+			i.leftArrowZ10 = page("leftArrowZ10", true); i.rightArrowZ10 = page("rightArrowZ10", true);
+			i.jumpArrowZ10 = page("jumpArrowZ10", true); i.fingerZ10 = page("fingerZ10", true);
+			i.stomachEffectZ10 = page("stomachEffectZ10", false);
+			i.leftArrowQ10 = page("leftArrowQ10", true); i.rightArrowQ10 = page("rightArrowQ10", true);
+			i.jumpArrowQ10 = page("jumpArrowQ10", true); i.fingerQ10 = page("fingerQ10", true);
+			i.stomachEffectQ10 = page("stomachEffectQ10", false);
+			i.nextZ10 = Button("nextZ10", tutorial.transform, TypeButton.NEXT, owner);
+			i.nextQ10 = Button("nextQ10", tutorial.transform, TypeButton.NEXT, owner);
+		});
 	}
 
 	static readonly string[] notHandedOver = { "exit" };
@@ -256,26 +288,7 @@ public static class Scenes
 		UISprite progressBG = Add<UISprite>(Make("wcProgressBG", panel.transform), s => s.spriteName = "wcProgressBG");
 		UISprite progress = Add<UISprite>(Make("wcProgress", panel.transform), s => s.spriteName = "wcProgress");
 
-		GameObject tutorial = Make("Tutorial", hudObject.transform);
-		Func<string, bool, UISprite> page = (name, animated) =>
-		{
-			GameObject go = Make(name, tutorial.transform);
-			if (animated) Add<Animation>(go);
-			return Add<UISprite>(go, s => s.spriteName = name);
-		};
-		Add<Instructions>(hudObject, i =>
-		{
-			i.instructionsZ10 = Enumerable.Range(1, 5).Select(n => page("pageZ10_" + n, false)).ToArray();
-			i.instructionsQ10 = Enumerable.Range(1, 5).Select(n => page("pageQ10_" + n, false)).ToArray();
-			i.leftArrowZ10 = page("leftArrowZ10", true); i.rightArrowZ10 = page("rightArrowZ10", true);
-			i.jumpArrowZ10 = page("jumpArrowZ10", true); i.fingerZ10 = page("fingerZ10", true);
-			i.stomachEffectZ10 = page("stomachEffectZ10", false);
-			i.leftArrowQ10 = page("leftArrowQ10", true); i.rightArrowQ10 = page("rightArrowQ10", true);
-			i.jumpArrowQ10 = page("jumpArrowQ10", true); i.fingerQ10 = page("fingerQ10", true);
-			i.stomachEffectQ10 = page("stomachEffectQ10", false);
-			i.nextZ10 = Button("nextZ10", tutorial.transform, TypeButton.NEXT, hudObject);
-			i.nextQ10 = Button("nextQ10", tutorial.transform, TypeButton.NEXT, hudObject);
-		});
+		Tutorial(hudObject);
 
 		GameObject wc = Make("WC", null, "WC");
 		wc.transform.position = new Vector3(7, 0, 2);
@@ -313,11 +326,23 @@ public static class Scenes
 			m.rendererChildBody = part("Body"); m.renderTail = part("Tail"); m.renderEyes = part("Eyes"); m.renderPupils = part("Pupils");
 			m.hud = hud; m.sadTexture = Art("sad");
 		});
+		if (controls != null)
+		{
+			CochiMovement movement = cochi.GetComponent<CochiMovement>();
+			GameObject gestures = Make("Gestures");
+			if (controls == "halves")
+				foreach (GestureOption half in new[] { GestureOption.LEFT_TOUCH, GestureOption.RIGHT_TOUCH })
+					Add<GestureControl>(gestures, g => { g.typeGesture = half; g.cochi = movement; g.tapTimeDelta = 0.5f; g.minTimeToPress = 0.1f; });
+			else
+				foreach (GestureOption area in new[] { GestureOption.TOUCH_AREAS, GestureOption.JUMP_AREA })
+					Add<GesturesProvider>(gestures, p => { p.option = area; p.cochi = movement; p.maxDistanceToTouchZone = 20; p.minTimeToSwipe = 0.2f; });
+			Add<GestureEvent>(gestures, e => e.gesture = GestureOption.TOUCH_AREAS);
+		}
 
 		Func<string, string, int, GameObject> food = (name, tag, id) =>
 		{
 			GameObject go = Make(name, null, tag);
-			Add<FoodMovement>(go, f => { f.downForce = new Vector3(0, -100, 0); f.rangeTorque = new Vector2(-5, 5); f.foodID = id; f.points = 1; });
+			Add<FoodMovement>(go, f => { f.downForce = new Vector3(0, -100, 0); f.rangeTorque = new Vector2(-5, 5); f.foodID = id; f.points = id; });
 			return EngineHost.MakePrefab(go);
 		};
 		GameObject generatorObject = Make("FoodGenerator");

@@ -16,6 +16,7 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Application.persistentDataPath = data;
+		Scenes.controls = null;
 		Scenes.Register();
 		OnScreen(1280, 720);
 	}

@@ -1,7 +1,8 @@
-// The level's own jobs in the worlds (JOBS.md 15 to 20): the pause menu, the end of a level and
-// what it stores, the hurry-up at the end (music pitch, end clip, clock shake), the first-time
-// tips, the in-game instruction pages and the camera; and the rules of the end screen: bacon icons
-// against the level's thresholds, the high score kept, the next level and world unlocked and saved.
+// The level's own jobs in the worlds (JOBS.md 15 to 20): the pause menu, the end of a level, what
+// it stores and the video ads it asks for (job 27), the hurry-up at the end (music pitch, end clip,
+// clock shake), the first-time tips, the instruction pages (in the world and in the menu) and the
+// camera; and the rules of the end screen: bacon icons against the level's thresholds, the high
+// score kept, the next level and world unlocked and saved.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -237,6 +238,19 @@ public class LevelJobTests : GameTest
 	[Fact]
 	public void InstructionPagesGoOnWithNextAndLeadToTheGoals()
 	{
+		// In the menu the last NEXT returns to the title.
+		Assert.True(Click("helpButton"));
+		Get<Instructions>("MainMenu").StartInstructions();
+		Assert.True(Active("pageZ10_1") && Active("nextZ10"));
+		for (int n = 2; n <= 5; n++)
+		{
+			Click("nextZ10");
+			Assert.True(Active("pageZ10_" + n), "page " + n);
+		}
+		Click("nextZ10");
+		Assert.False(Active("pageZ10_5") || Active("nextZ10") || Active("instructionTextures_1"));
+		Assert.True(Active("playButton"));
+
 		Get<Loader>("PlayerProfile").LoadGame();
 		Frame();
 		Frame();

@@ -112,7 +112,9 @@ public class MenuJobTests : GameTest
 		Assert.Equal(new[] { "Highscore\n\n0 wp", "Highscore\n\n0 wp", "Highscore\n\n7.5 wp" }, Labels());
 
 		Key(KeyCode.Escape);
+		Key(KeyCode.Escape, true);
 		Wait(1.6f);
+		Assert.False(EngineHost.QuitRequested);
 		Assert.False(Active("level1"));
 		Assert.False(Active("baconLevel1_1"));
 		Assert.Empty(Labels());

@@ -128,8 +128,8 @@ public class PlayJobTests : GameTest
 		GameObject cochi = Obj("Cochi");
 		Eat("Plunger");
 		Assert.True(Get<UIImageButton>("toiletPlungerButton").isEnabled);
-		Eat("BadFood");
-		Eat("BadFood");
+		Eat("BadFood1");
+		Eat("BadFood1");
 		Transform door = Obj("Door").transform;
 		DragIconToToilet();
 		Wait(0.5f);

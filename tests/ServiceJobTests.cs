@@ -134,41 +134,29 @@ public class ServiceJobTests : GameTest
 	[Fact]
 	public void OtherTouchSchemesDriveCochiAndMarkTouches()
 	{
+		// Screen halves: a held left half walks left, and the marker sits at the touch in GUI space.
+		Scenes.controls = "halves";
 		Play();
-		GameObject hud = Obj("HUD");
 		Transform cochi = Obj("Cochi").transform;
-		GestureControl[] halves = new[] { GestureOption.LEFT_TOUCH, GestureOption.RIGHT_TOUCH }.Select(side =>
-		{
-			GestureControl g = hud.AddComponent<GestureControl>();
-			g.typeGesture = side; g.cochi = cochi.GetComponent<CochiMovement>(); g.tapTimeDelta = 0.5f;
-			return g;
-		}).ToArray();
-		hud.AddComponent<GestureEvent>().gesture = GestureOption.TOUCH_AREAS;
-		Frame();
-
-		// The left half held: Cochi walks left, and the marker sits at the touch in GUI space.
 		Hold(320, 432, 10);
 		Assert.True(cochi.position.x < -1);
 		Assert.Equal(720 - 432, EngineHost.Drawn.Single(d => d.text == "Touch").rect.y);
 		// One tap on the right half does not jump; a second one in time does.
-		Tap(960, 360);
+		Tap(960, 500);
 		Frame();
 		Assert.Equal(0, cochi.position.y);
-		Tap(960, 360);
+		Tap(960, 500);
 		Frame();
 		Assert.True(cochi.position.y > 0);
 
-		foreach (GestureControl g in halves) g.enabled = false;
-		Wait(1);
-		float x = cochi.position.x;
-		foreach (GestureOption option in new[] { GestureOption.TOUCH_AREAS, GestureOption.JUMP_AREA })
-		{
-			GesturesProvider p = hud.AddComponent<GesturesProvider>();
-			p.option = option; p.cochi = cochi.GetComponent<CochiMovement>(); p.maxDistanceToTouchZone = 20;
-		}
-		// Held in the lower half's right side: Cochi walks right; a tap in the upper half jumps.
+		// Touch areas: held in the lower half's right side, Cochi walks right; a tap in the upper half jumps.
+		Scenes.controls = "areas";
+		Restart();
+		Play();
+		cochi = Obj("Cochi").transform;
 		Hold(960, 200, 10);
-		Assert.True(cochi.position.x > x + 1);
+		Assert.True(cochi.position.x > 1);
+		Assert.Equal(720 - 200, EngineHost.Drawn.Single(d => d.text == "Touch").rect.y);
 		Tap(640, 540);
 		Frame();
 		Assert.True(cochi.position.y > 0);
@@ -185,6 +173,10 @@ public class ServiceJobTests : GameTest
 		banner.RemoveAd();
 		Assert.Equal("Banner ad hidden", EngineHost.Log.Last());
 
+		// The interstitial demo has a scene of its own; the menu draws no "Show Ad".
+		Assert.DoesNotContain(EngineHost.Drawn, d => d.text == "Show Ad");
+		EngineHost.LoadScene(5);
+		Frame();
 		Assert.False(Logged("Interstitial ad shown"));
 		EngineHost.ClickGuiButton("Show Ad");
 		Frame();
