@@ -34,6 +34,7 @@ public class AdBlackBerryLauncher : MonoBehaviour
 		
 		adDesc 							= new AdDesc();
 		adDesc.Visible 					= true;
+		adDesc.BB10_BlackBerryAdvertising_ZoneID = zoneID;
 
 	}
 	

@@ -20,6 +20,7 @@ public class ApplifierLauncher : MonoBehaviour {
 		if (GameObject.FindGameObjectsWithTag("ApplifierImpact").Length == 1) theChosenOne = true;
 		else if (!theChosenOne) {
 			Destroy(gameObject);
+			return;
 		}
 
 		ApplifierImpactMobile.setCampaignsAvailableDelegate(ApplifierImpactCampaignsAvailable);

@@ -267,6 +267,9 @@ public class CochiMovement : MonoBehaviour {
 		if(goLatrine || usingLatrine || !isPlaying){		//Si cochi esta en la letrina no se puede mover
 			return;
 		}
+		if(!isActive && (type == GestureType.LEFT_SWIPE || type == GestureType.RIGHT_SWIPE)){	//Si cochi esta mareado o vomitando no se desplaza
+			return;
+		}
 		switch(type){
 		case GestureType.LEFT_SWIPE:						//Si se desplaza hacia la izquierda
 			xDirection = -1;								//Dice que cochi se desplaza hacia la izquierda
@@ -321,10 +324,9 @@ public class CochiMovement : MonoBehaviour {
 		}
 
 		else if (cochiCollision.transform.CompareTag("Bad")) {											//Si es que impacta con comida mala
-			// This is true unless both latrine flags are set, and the Update pinning clears
-			// goLatrine, so in practice it rarely blocks. The isActive check below does the real
-			// gating.
-			if(usingLatrine==false || goLatrine==false){												//Si no esta en la letrina
+			// Like good food, bad food counts only off the latrine and not on the way to it, even
+			// when a stun or puke recovery has set isActive again.
+			if(usingLatrine==false && goLatrine==false){												//Si no esta en la letrina
 				if(isActive){																			//Si cochi esta activo
 					HUD.AddPoint(cochiCollision.transform.GetComponent<FoodMovement>().points);			//Contabiliza los puntos de la comida
 					// The fat-food tip and the stomach tip are shown on separate hits, one per
@@ -350,7 +352,7 @@ public class CochiMovement : MonoBehaviour {
 		}
 		
 		else if (cochiCollision.transform.CompareTag("Plunger")) {										//Si entra en contacto con un plunger
-			if(usingLatrine==false || goLatrine==false){												//Si no esta en la letrina 
+			if(usingLatrine==false && goLatrine==false){												//Si no esta en la letrina 
 				if(isActive){
 					hud.GotPlunger();																	//Funciones que tiene un plunger
 				}	
@@ -528,6 +530,7 @@ public class CochiMovement : MonoBehaviour {
 		animator.SetBool("JumpUp",false);										//Le quita el salto a cochi
 		dizzyState = true;														//Dice que esta Cochi mareado
 		weightAmount=Mathf.Clamp(weightAmount-pointsToSubstract,0,GlobalSettings.currentLevelData.limitStomach);//Le resta el peso
+		materialCochi.SetFloat("_Amount", Mathf.Clamp(weightAmount,0,0.04f));	//Asigna el peso restado al material de cochi
 		// It is optional; a null dizzy object just skips the effect.
 		if(dizzy != null){														//Si no es mariado nulo
 			dizzy.renderer.enabled = true;										//Hace visible el objeto del mareo

@@ -59,6 +59,7 @@ public class DragAndDrop : MonoBehaviour {
 						bounderBG.transform.position = followPosition;//La registra
 					}
 					break;
+				case TouchPhase.Canceled:						//Si el sistema cancela el toque, termina como si se levantara
 				case TouchPhase.Ended:							//Si se termina el toque
 					if(following){								//y es el arrastre de última tecla presionada
 						rectBounder = new Rect(bounceStartPosition.x,bounceStartPosition.y,Screen.width *0.1f,Screen.height *0.2f);//Retorna el arrastre a su posición original
@@ -73,6 +74,11 @@ public class DragAndDrop : MonoBehaviour {
 					following = false;							//Deja de tomar como último toque el de arrastre
 					break;
 				}
+		}else if(Input.touchCount == 0 && following){			//Si los dedos se levantaron juntos sin terminar el arrastre
+			rectBounder = new Rect(bounceStartPosition.x,bounceStartPosition.y,Screen.width *0.1f,Screen.height *0.2f);//Retorna el arrastre a su posición original
+			bounder.transform.localPosition = bounderSpriteStartPosition;//Retorna la imagen del bounder a su posición original
+			bounderBG.transform.localPosition = bounderBGSpriteStartPosition;//Retorna la imagen del fondo del bounder a su posición original
+			following = false;									//Deja de arrastrar
 		}
 	}
 

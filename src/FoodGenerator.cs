@@ -27,8 +27,8 @@ public class FoodGenerator : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Re-schedules itself after each wait until ended is set; a run already waiting still fires
-	/// once more after StopGenerator.
+	/// Re-schedules itself after each wait until ended is set; StopGenerator also stops a run
+	/// already waiting, so a quick restart does not leave it looping beside the new one.
 	/// </summary>
 	private IEnumerator GenerateGoodFood()
 	{
@@ -82,6 +82,7 @@ public class FoodGenerator : MonoBehaviour {
 	public void StopGenerator()
 	{
 		ended = true;
+		StopAllCoroutines();
 		// Only food tagged Bad or Good is removed; plungers already on screen remain.
 		foodOnScene = GameObject.FindGameObjectsWithTag("Bad");
 		for(int i=0; i<foodOnScene.Length; i++)

@@ -213,7 +213,7 @@ public class GameCamera : MonoBehaviour
 			target.transform.parent = cochi.transform;
 			// The follow target sits offsetForwardCochi along the character's right axis, and the
 			// camera tracks it rather than the character.
-			target.transform.localPosition = Vector3.zero + (cochi.transform.right * offsetForwardCochi);
+			target.transform.position = cochi.transform.position + (cochi.transform.right * offsetForwardCochi);
 		}
 		cochi = cochi.transform.FindChild("TargetCamera").gameObject;
 		endingGame = false;
@@ -228,8 +228,8 @@ public class GameCamera : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Each branch stops an active sequence so its zoom-out can finish; with none active the end
-	/// animation starts at once.
+	/// Each branch stops an active sequence so its zoom-out can finish; with no zoom-out to wait
+	/// for (none active, or no latrine camera) the end animation starts at once.
 	/// </summary>
 	public void EndCamera()
 	{
@@ -248,7 +248,7 @@ public class GameCamera : MonoBehaviour
 			zoomIn = false;
 			stopFlatulanceRoutine();
 		}
-		else
+		if(!zoomOut)
 		{
 			onShakeEffect = false;
 			transform.GetComponent<Animator>().enabled = true;
@@ -290,11 +290,11 @@ public class GameCamera : MonoBehaviour
 	private void panInterpolation()
 	{
 		// Panning stops once the target has moved maxPanCameraDistance from the start position.
-		float cameraDifDistancebetweenX = (startCameraPosition.x - cochi.transform.position.x + cochiCamHorizontalOffset);
+		float cameraDifDistancebetweenX = (startCameraPosition.x - cochi.transform.position.x - cochiCamHorizontalOffset);
 
 		if(Mathf.Abs(cameraDifDistancebetweenX) < maxPanCameraDistance)
 		{
-			if(Mathf.Abs(transform.position.x - cochi.transform.position.x + cochiCamHorizontalOffset) > minPanCameraDistance)
+			if(Mathf.Abs(transform.position.x - cochi.transform.position.x - cochiCamHorizontalOffset) > minPanCameraDistance)
 			{
 				if(Mathf.Abs(transform.position.x - cochi.transform.position.x) > maximumDistanceBetweenCochiAndCamera)
 				{
@@ -365,8 +365,9 @@ public class GameCamera : MonoBehaviour
 
 	public void pukeZoomSecuence(float remainingTime)
 	{
-		// Runs only when the whole zoom fits within the remaining time plus a 0.5 s allowance.
-		if((pukeAnimationTime + pukeFocusTime) < (remainingTime + 0.5f) && enablePukeZoom)
+		// Runs only when the whole zoom fits within the remaining time plus a 0.5 s allowance, and
+		// not during a flatulence sequence or shake, which the zoom would wait for forever.
+		if((pukeAnimationTime + pukeFocusTime) < (remainingTime + 0.5f) && enablePukeZoom && !onFlatulenceSecuence && !onShakeEffect)
 		{
 			lastCamPos = transform.position;
 			lastCamRot = transform.rotation;

@@ -150,7 +150,7 @@ public class GlobalSettings : MonoBehaviour {
 		tmpLevel.maxFoodID = 5;
 		tmpLevel.goalWeight = 34;
 		tmpLevel.limitStomach = 7;
-		tmpLevel.firstBacon = 34;
+		tmpLevel.firstBacon = 35;
 		tmpLevel.secondBacon = 36;
 		tmpLevel.thirdBacon = 38;
 		levelsData[1,5]=tmpLevel;

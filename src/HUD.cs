@@ -150,6 +150,8 @@ public class HUD : MonoBehaviour
 	
 	private bool showedFinger ;
 	
+	private bool endWarned ;
+	
 	// Shake effect
 	[Range(0.0f, 0.1f)]
 	private float shakeDecayStomach = 0.02f;
@@ -447,11 +449,12 @@ public class HUD : MonoBehaviour
 					shakeClock();
 				}
 				
-			    // An int cast truncates toward zero, so this block runs for the whole last second
-			    // (0.999 down to just above -1) and vibrates each call until the state leaves
-			    // PLAYING.
-			    if((int)playTime == 0)
+			    // An int cast truncates toward zero, so the whole last second (0.999 down to just
+			    // above -1) passes this test on every call; endWarned lets the vibration and the end
+			    // sound run once.
+			    if((int)playTime == 0 && !endWarned)
 				{
+					endWarned = true;
 					Handheld.Vibrate();
 					GameObject.FindGameObjectWithTag("SFX").SendMessage("endLevel");
 					
@@ -783,6 +786,7 @@ public class HUD : MonoBehaviour
 		// The play timer starts here. Time spent in pauses, which set timeScale to 0, is not left
 		// out, because Time.time is read directly.
 		startPlayingTime = Time.time;
+		endWarned = false;
 		
 		if(!GlobalSettings.sound)
 		{
@@ -1343,6 +1347,7 @@ public class HUD : MonoBehaviour
 						break;
 						
 					case GameState.END:
+					case GameState.END_TOTAL:
 					
 						// Continue is brightened only when weight is strictly above the goal,
 						// while other checks use at or above, so an exact tie leaves it dim.
@@ -1388,6 +1393,7 @@ public class HUD : MonoBehaviour
 					break;
 					
 				case GameState.END:
+				case GameState.END_TOTAL:
 					
 					if(weight < GlobalSettings.currentLevelData.goalWeight)
 					{
@@ -1697,7 +1703,10 @@ public class HUD : MonoBehaviour
 		restartEndButton.gameObject.SetActive(true);
 		endExitButton.gameObject.SetActive(true);
 		
-		audio.PlayOneShot(numberCount);
+		if(GlobalSettings.sound)
+		{
+			audio.PlayOneShot(numberCount);
+		}
 		
 		if(weight < GlobalSettings.currentLevelData.goalWeight)
 		{

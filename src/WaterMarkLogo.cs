@@ -93,7 +93,9 @@ public class WaterMarkLogo : MonoBehaviour
 	public void ChangeScale(float newScale){
 		// Clamped to 0 to 1 of screen width.
 		normalizedLogoScale = Mathf.Clamp (newScale, 0f, 1f);
-		AdjustLogo();
+		if(logo != null){
+			AdjustLogo();
+		}
 	}
 
 	/// <summary>

@@ -91,7 +91,8 @@ public class WorldAnimation : MonoBehaviour {
 		if(closing){
 			transform.localScale = Vector3.Lerp (startScale, selectedScale, (Time.time - startTimeSelected)/1.5f);
 			transform.localEulerAngles = Vector3.up * Mathf.Lerp(180,0,(Time.time-startTimeSelected)/speedRotation);
-			transform.localScale = new Vector3( Mathf.Clamp(transform.localScale.x, 0, selectedScale.x),Mathf.Clamp(transform.localScale.y,0, selectedScale.y),Mathf.Clamp(transform.localScale.z,0, selectedScale.z));
+			// Shrinking, so the clamp keeps scale from undershooting the smaller selectedScale.
+			transform.localScale = new Vector3( Mathf.Max(transform.localScale.x, selectedScale.x),Mathf.Max(transform.localScale.y, selectedScale.y),Mathf.Max(transform.localScale.z, selectedScale.z));
 
 			if(transform.localEulerAngles.y >=80 && transform.localEulerAngles.y <= 100){
 				worldAloneSprite.mainTexture = worldTexture;

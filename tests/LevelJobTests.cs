@@ -198,6 +198,7 @@ public class LevelJobTests : GameTest
 		sfx.lastClip = null;
 		Wait(0.5f);
 		Assert.Null(sfx.lastClip);
+		Assert.Single(EngineHost.Log, "Vibrate");
 		WaitUntil(() => Active("restartEndButton"));
 		Click("restartEndButton");
 		Assert.True(Click("readyButton"));
@@ -302,6 +303,7 @@ public class LevelJobTests : GameTest
 		Assert.True(camera.position.z > start.z + 3);
 		Wait(2);
 		Assert.Equal(new Vector3(x, start.y, start.z), camera.position);
+		Wait(6);
 		Get<WCInteraction>("WC").UseLatrine();
 		Frame();
 		EngineHost.Trigger(Obj("Cochi"), Obj("WC"));
@@ -311,6 +313,36 @@ public class LevelJobTests : GameTest
 		bool shook = false;
 		for (int i = 0; i < 60; i++, Frame()) shook |= (camera.position - zoom).magnitude > 0.001f;
 		Assert.True(shook);
+		// Cochi is out and eats past full while the camera zooms back out: no puke zoom, and the
+		// zoom-out ends.
+		Wait(0.5f);
+		for (int i = 0; i < 6; i++) Eat();
+		Assert.True(CochiMovement.puking);
+		Wait(3);
+		Assert.Equal(start.z, camera.position.z, 3);
+		WaitUntil(() => Active("restartEndButton"));
+		Animator animator = Get<Animator>("Main Camera");
+		Assert.True(animator.enabled && animator.GetBool("End"));
+	}
+
+	[Fact]
+	public void CameraBesideCochiWithNoLatrineCameraPansAndEndsWithItsAnimationDuringAVisit()
+	{
+		SkipTips();
+		Get<Loader>("PlayerProfile").LoadGame();
+		while (Application.loadedLevel != 1) Frame();
+		Get<GameCamera>("Main Camera").zoomLatrineCamera = null;
+		Transform camera = Obj("Main Camera").transform;
+		camera.position += new Vector3(8, 0, 0);
+		Wait(2.6f);
+		Assert.True(Click("readyButton"));
+		Wait(3.2f);
+		Hold(EngineHost.Components(Obj("HUD")).OfType<TouchZone>().First(), 3);
+		Assert.InRange(camera.position.x, 0, 4);
+		WaitForSecondsLeft(2);
+		Get<WCInteraction>("WC").UseLatrine();
+		Frame();
+		EngineHost.Trigger(Obj("Cochi"), Obj("WC"));
 		WaitUntil(() => Active("restartEndButton"));
 		Animator animator = Get<Animator>("Main Camera");
 		Assert.True(animator.enabled && animator.GetBool("End"));

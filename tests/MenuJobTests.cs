@@ -113,7 +113,10 @@ public class MenuJobTests : GameTest
 
 		Key(KeyCode.Escape);
 		Key(KeyCode.Escape, true);
-		Wait(1.6f);
+		// The card shrinks back from its selected size over 1.5 s.
+		Wait(0.5f);
+		Assert.InRange(Obj("worldButtons_1").transform.localScale.y, 1.05f, 1.25f);
+		Wait(1.1f);
 		Assert.False(EngineHost.QuitRequested);
 		Assert.False(Active("level1"));
 		Assert.False(Active("baconLevel1_1"));

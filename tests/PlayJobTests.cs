@@ -62,6 +62,14 @@ public class PlayJobTests : GameTest
 		var food = EngineHost.Objects.Where(g => g.name.EndsWith("Food1(Clone)") || g.name.EndsWith("Food2(Clone)")).ToList();
 		Assert.True(food.Count > 5);
 		Assert.All(food, f => Assert.InRange(f.transform.position.x, -5, 5));
+		// Stopped and started again within one interval, the generator drops bad food at its own rate.
+		FoodGenerator generator = Get<FoodGenerator>("FoodGenerator");
+		generator.StopGenerator();
+		Frame();
+		generator.StartGenerator();
+		var dropped = new System.Collections.Generic.HashSet<GameObject>();
+		for (int n = 0; n < 180; n++, Frame()) dropped.UnionWith(EngineHost.Objects.Where(g => g.name == "BadFood1(Clone)"));
+		Assert.Equal(3, dropped.Count);
 	}
 
 	[Fact]
@@ -126,6 +134,24 @@ public class PlayJobTests : GameTest
 		PlayerProfile.showedInstructionOutToilet = PlayerProfile.showedInstructionToiletPlunger = true;
 		Play(0, 5);
 		GameObject cochi = Obj("Cochi");
+		// A drag the system cancels, or whose fingers lift together, puts the icon back, and the next
+		// touch elsewhere leaves it there.
+		Transform icon = Obj("bounder").transform;
+		Vector3 rest = icon.localPosition;
+		Vector2 bounder = Middle(Get<DragAndDrop>("DragAndDrop").rectBounder);
+		Touch(bounder.x, bounder.y, TouchPhase.Began);
+		Touch(640, 360, TouchPhase.Moved);
+		Touch(640, 360, TouchPhase.Canceled);
+		Assert.Equal(rest, icon.localPosition);
+		Touch(bounder.x, bounder.y, TouchPhase.Began);
+		Touch(640, 360, TouchPhase.Moved);
+		EngineHost.Touch(640, 360, TouchPhase.Ended);
+		Touch(500, 300, TouchPhase.Ended, 1);
+		Frame();
+		Assert.Equal(rest, icon.localPosition);
+		Touch(300, 400, TouchPhase.Began);
+		Touch(320, 400, TouchPhase.Moved);
+		Assert.Equal(rest, icon.localPosition);
 		Eat("Plunger");
 		Assert.True(Get<UIImageButton>("toiletPlungerButton").isEnabled);
 		Eat("BadFood1");

@@ -169,7 +169,8 @@ public class ServiceJobTests : GameTest
 		banner.LaunchAd();
 		banner.LaunchAd();
 		Assert.Single(EngineHost.Log, "Ads Succeded");
-		Assert.Equal("Banner ad shown", EngineHost.Log.Last());
+		// The launcher's zone, the live one unless its test switch is on, goes with the request.
+		Assert.Equal("Banner ad shown in zone 260397", EngineHost.Log.Last());
 		banner.RemoveAd();
 		Assert.Equal("Banner ad hidden", EngineHost.Log.Last());
 

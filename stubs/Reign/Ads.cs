@@ -1,5 +1,5 @@
 // Stand-in for the Reign plug-in's ads and ApplicationEx: no ad network is reached; a banner's
-// showing and hiding, and an interstitial's loading and showing, are logged.
+// showing (with its zone) and hiding, and an interstitial's loading and showing, are logged.
 using UnityEngine;
 
 namespace Reign
@@ -14,15 +14,17 @@ namespace Reign
 	public class AdDesc
 	{
 		public bool Visible;
+		public string BB10_BlackBerryAdvertising_ZoneID;
 	}
 
 	public class Ad
 	{
+		internal string zoneID;
 		bool visible;
 		public bool Visible
 		{
 			get { return visible; }
-			set { visible = value; Debug.Log(value ? "Banner ad shown" : "Banner ad hidden"); }
+			set { visible = value; Debug.Log(value ? "Banner ad shown in zone " + zoneID : "Banner ad hidden"); }
 		}
 	}
 
@@ -30,7 +32,7 @@ namespace Reign
 	{
 		public static Ad CreateAd(AdDesc desc, AdCreatedCallbackMethod createdCallback)
 		{
-			var ad = new Ad();
+			var ad = new Ad { zoneID = desc.BB10_BlackBerryAdvertising_ZoneID };
 			createdCallback(true);
 			return ad;
 		}
