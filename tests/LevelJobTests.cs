@@ -331,6 +331,7 @@ public class LevelJobTests : GameTest
 		SkipTips();
 		Get<Loader>("PlayerProfile").LoadGame();
 		while (Application.loadedLevel != 1) Frame();
+		// Before its Start, the world's camera is set 8 to the right of Cochi with no latrine camera.
 		Get<GameCamera>("Main Camera").zoomLatrineCamera = null;
 		Transform camera = Obj("Main Camera").transform;
 		camera.position += new Vector3(8, 0, 0);
