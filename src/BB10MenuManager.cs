@@ -67,7 +67,7 @@ public class BB10MenuManager : MonoBehaviour
 		isMediumRes = false;
 		
 		// Width over height, e.g. 1280x768 gives about 1.667 and 1280x720 gives about 1.778.
-		scaleScreen = ((float)Screen.width/(float)Screen.height);
+		scaleScreen = ((float)Screen.width/Screen.height);
 		// The band 1.53 to 1.57 is tested first, so a 720-pixel-tall screen whose ratio falls in
 		// it still takes this branch.
 		if(scaleScreen  <= 1.57f && scaleScreen >= 1.53f)//nexus

@@ -102,7 +102,7 @@ public class BB10UIManager:MonoBehaviour {
 	void Awake () {
 		// Width over height as a float; for 1280x720 this is about 1.778, which the aspect ranges
 		// below test against.
-		scaleScreen = (float)Screen.width/(float)Screen.height;		
+		scaleScreen = (float)Screen.width/Screen.height;		
 
 		// The resolution flags are static and survive scene reloads, so they are cleared before
 		// exactly one of them is set again.

@@ -109,7 +109,7 @@ public class WaterMarkLogo : MonoBehaviour
 	private void AdjustLogo(){
 		// Width is a fraction of screen width and height keeps the texture aspect; e.g. 0.05 of
 		// 1280 gives 64 wide, and a 200x100 logo gives 32 high.
-		float scale = (normalizedLogoScale * (float)Screen.width);
+		float scale = (normalizedLogoScale * Screen.width);
 		float logoHeight = logo.height * scale / logo.width;
 		switch (position) {
 		case LogoPosition.LEFT_BOTTOM:
