@@ -301,7 +301,7 @@ public class GameCamera : MonoBehaviour
 					// Eases toward the target by deltaTime times speed each step, so it slows as
 					// it closes in.
 					transform.position = 
-						Vector3.Lerp(new Vector3 (transform.position.x, transform.position.y, transform.position.z), 
+						Vector3.Lerp(transform.position, 
 						             new Vector3 (cochi.transform.position.x + cochiCamHorizontalOffset, transform.position.y, transform.position.z), 
 						             Time.deltaTime * speedPanCamera);
 				}

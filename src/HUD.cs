@@ -430,9 +430,9 @@ public class HUD : MonoBehaviour
 				
 				
 				if(!BB10UIManager.isQ10)
-					GUI.Label (weightRect, "+"+""+weight.ToString(), cochiStyleWeight); //BB10
+					GUI.Label (weightRect, "+"+weight.ToString(), cochiStyleWeight); //BB10
 				else
-					GUI.Label (weightRect, "+"+""+weight.ToString(), cochiStyleWeightQ10); //BB10
+					GUI.Label (weightRect, "+"+weight.ToString(), cochiStyleWeightQ10); //BB10
 				
 				// The BGM object gets "HurryUp" on every OnGUI call while the whole-second value
 				// is 10, not just once.
