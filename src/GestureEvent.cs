@@ -7,7 +7,7 @@ using UnityEngine;
 public class GestureEvent : MonoBehaviour {
 	public GestureOption gesture; //this variable will tell to the script which item should check
 
-	private GestureEvent[] gesturesOption;//this variable will be an array to the same script using in others options
+	private GestureEvent[] gestureEvents;//this variable will be an array to the same script using in others options
 	private bool gesturesListed;
 	private Touch touch;
 	private int touchCount;
@@ -23,7 +23,7 @@ public class GestureEvent : MonoBehaviour {
 		if(!gesturesListed){	//here will be saved the script arrays 
 			// The list is built once on the first OnGUI call; instances created later are not
 			// included.
-			gesturesOption = FindObjectsOfType(typeof(GestureEvent)) as GestureEvent[];
+			gestureEvents = FindObjectsOfType(typeof(GestureEvent)) as GestureEvent[];
 			gesturesListed = true;
 		}
 		touchCount = Input.touchCount;
@@ -36,9 +36,9 @@ public class GestureEvent : MonoBehaviour {
 				if(touchID == -1 || touchID != touch.fingerId){
 					if(touch.phase == TouchPhase.Began){
 						touchID = touch.fingerId;
-						for(int i = 0; i < gesturesOption.Length;i++){
-							if(gesturesOption[i] != this){
-								gesturesOption[i].LatchedFingerID(touchID);
+						for(int i = 0; i < gestureEvents.Length;i++){
+							if(gestureEvents[i] != this){
+								gestureEvents[i].LatchedFingerID(touchID);
 							}
 						}
 					}

@@ -10,7 +10,7 @@ public class GesturesProvider : MonoBehaviour {
 	public float maxDistanceToTouchZone;
 	public CochiMovement cochi; //Here i'll save a reference to modify the movement of Cochi
 	public GestureOption option;//Options to handle the example
-	private Touch firstFinger; //class where the proprierties of the finger are saved
+	private Touch finger; //class where the proprierties of the finger are saved
 	private Vector2 startPosition,endPosition, fixedPosition; 
 	private float startTime,endTime;
 	private Rect actionArea;
@@ -28,31 +28,31 @@ public class GesturesProvider : MonoBehaviour {
 		// Three or more fingers cancel all movement instead of reading any touch.
 		if(Input.touchCount <= 2){  //check how many fingers in the screen "it "should be two max because we are not going to use the tree option
 			for(int i = 0; i < Input.touchCount;i++){
-				firstFinger = Input.GetTouch(i);  //if there is a touch, it gonna take the firs positions and save the finger into the variable
-				fixedPosition = firstFinger.position;
+				finger = Input.GetTouch(i);  //if there is a touch, it gonna take the firs positions and save the finger into the variable
+				fixedPosition = finger.position;
 				// Flips y from the touch's bottom-left origin to the top-left origin used by
 				// actionArea.
 				fixedPosition.y = Screen.height - fixedPosition.y;
 				if(actionArea.Contains(fixedPosition)){
-					switch(firstFinger.phase){  //each option wil use a switch to check if the finger is moving and touching the screen or just touching
+					switch(finger.phase){  //each option wil use a switch to check if the finger is moving and touching the screen or just touching
 					case TouchPhase.Began:
 						// Start position and time are kept in raw touch coordinates; the distance
 						// check compares them with endPosition, which is also raw, so both sides
 						// match.
-						startPosition = firstFinger.position;
+						startPosition = finger.position;
 						startTime = Time.time;
 						break;
 					// Moved is not handled, so a finger that drifts does not steer until it
 					// settles again or lifts.
 					case TouchPhase.Stationary: //this option will check the touch area option
 						endTime = Time.time;
-						endPosition = firstFinger.position;
+						endPosition = finger.position;
 						if(option == GestureOption.TOUCH_AREAS){
 							CalculateTouchArea();
 						}
 						break;
 					case TouchPhase.Ended:  //calculateTouchArea to calculate the final position that it took
-						endPosition = firstFinger.position;
+						endPosition = finger.position;
 						endTime = Time.time;
 						if(option == GestureOption.TOUCH_AREAS){
 							CalculateTouchArea();
@@ -81,14 +81,14 @@ public class GesturesProvider : MonoBehaviour {
 			}
 		}
 		// On release, movement stops even when the distance check above failed.
-		if(firstFinger.phase == TouchPhase.Ended){ // if the player doesnt touch the screen it will clear the data of move to cochi 
+		if(finger.phase == TouchPhase.Ended){ // if the player doesnt touch the screen it will clear the data of move to cochi 
 			cochi.ChangeDirection(GestureType.NON);
 		}
 	}
 	void CalculateJumpTap(){
 		// Only the first tap of a sequence jumps; quick repeat taps report tapCount 2 or more and
 		// are ignored.
-		if(firstFinger.tapCount == 1){ //just use to jump, another way to handle
+		if(finger.tapCount == 1){ //just use to jump, another way to handle
 			Debug.Log ("up swipe");
 			cochi.ChangeDirection(GestureType.UP_SWIPE);
 		}

@@ -684,13 +684,13 @@ public class MainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// With p true, every unlocked level is made opaque. With p false, level 1 stays opaque and
+    /// With allOpaque, every unlocked level is made opaque. Without it, level 1 stays opaque and
     /// levels 2 up to currentMaxLevel drop to 0.5, marking level 1 as focused. Locked levels are
     /// not touched, and indices from 6 upward match no case.
     /// </summary>
-    void AlphaLevels(bool p)
+    void AlphaLevels(bool allOpaque)
     {
-        if (p)
+        if (allOpaque)
         {
             for (indexLevel = 0; indexLevel < currentMaxLevel; indexLevel++)
             {
