@@ -1,7 +1,7 @@
 // A level in play, through the example's world scenes and the player's input (jobs 10 to 14): READY
 // and the countdown, the touch zones, eating, the latrine and its plunger, the obstacles and their
-// decals; with them the mended gaps (level sound on READY, the Q10 food area, the plunger ending the
-// old out-of-service timer, the generator axes, decals in the virtual screen). Then the rules behind
+// decals; with them the level sound on READY, the Q10 food area, the plunger ending the
+// old out-of-service timer, the generator axes and decals in the virtual screen. Then the rules behind
 // them: stomach points, Cochi's refused moves and jumps, the latrine's refusals.
 using System.Linq;
 using UnityEngine;
